@@ -9,20 +9,15 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public static T Instantiate<T>(T original) where T : Object
+		public static GameObject Instantiate(GameObject original)
 		{
-			var o = original as GameObject;
-			var g = new GameObject(o.name) { tag = o.tag };
-			g.transform = (Transform)o.transform.CopyTo(g);
-			g.components = o.components.ConvertAll(c => c.CopyTo(g));
-			return g as T;
+			var g = new GameObject(original.name) { tag = original.tag };
+			g.transform = (Transform)original.transform.CopyTo(g);
+			g.components = original.components.ConvertAll(c => c.CopyTo(g));
+			return g;
 		}
 
-		public static void Destroy(Object obj, float t = 0)
-		{
-			var g = obj as GameObject ?? ((Component)obj).gameObject;
-			g.death = Math.Min(g.death, SceneManager.time + t);
-		}
+		public static void Destroy(GameObject obj, float t = 0) => obj.death = Math.Min(obj.death, SceneManager.time + t);
 	}
 
 	public class GameObject : Object

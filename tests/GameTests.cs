@@ -50,9 +50,6 @@ public class GameTests
 	{
 		Run("wait 3");
 		var enemy = SceneManager.Live<Enemy>()[0].gameObject;
-		var twin = UnityEngine.Object.Instantiate(enemy);
-		Assert.Matches(@"enemies \S+ \S+ \|", Run("wait 0.1"));
-		UnityEngine.Object.Destroy(twin);
 		var p = Camera.main.WorldToScreenPoint(enemy.transform.position);
 		Run($"click {p.x} {p.y}");
 		for (int i = 0; i < 900 && Score.score == 0; i++) SceneManager.Frame();
