@@ -36,7 +36,7 @@ public class Enemy : MonoBehaviour
         // Only bullets destroy the enemy; Life is never read here, so a single hit is enough.
         if (hit.gameObject.tag == "bullet")
         {
-            GetComponent<AudioSource>().Play();
+            AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, transform.position);
             for (int i = 0; i < 12; i++)
             {
                 Effect.Add(transform.position.x, transform.position.y, transform.position.z, 30 * i);

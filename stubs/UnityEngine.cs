@@ -223,8 +223,16 @@ namespace UnityEngine
 	public class AudioSource : Component
 	{
 		public bool isPlaying;
+		public Object clip;
 
 		public void Play() => isPlaying = true;
+
+		public static void PlayClipAtPoint(Object clip, Vector3 position)
+		{
+			var g = new GameObject("One shot audio");
+			g.AddComponent<AudioSource>().Play();
+			Destroy(g, 1);
+		}
 	}
 
 	public static class Resources

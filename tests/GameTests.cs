@@ -53,8 +53,8 @@ public class GameTests
 		var p = Camera.main.WorldToScreenPoint(enemy.transform.position);
 		Run($"click {p.x} {p.y}");
 		for (int i = 0; i < 900 && Score.score == 0; i++) SceneManager.Frame();
-		Assert.True(enemy.GetComponent<AudioSource>().isPlaying);
 		Assert.DoesNotContain(enemy, SceneManager.objects);
+		Assert.Contains(SceneManager.Live<AudioSource>(), a => a.isPlaying);
 		Assert.Matches("^Score:1 .* bullets 0 stars 12 ", Run("wait 0.1"));
 	}
 
